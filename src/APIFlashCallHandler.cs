@@ -36,10 +36,7 @@ namespace GlobeSpotterAPI {
                         case "hst_apiFailed": RecieveIsAPIFailed(client); break;
                         case "hst_openImageFailed": client.OnOpenImageFailed(Parser.xml2String(argList[0])); break;
                         case "hst_openImageResult": client.OnOpenImageResult(Parser.xml2String(argList[0]), Parser.xml2Bool(argList[1]), Parser.xml2String(argList[2])); break;
-                        // The nearest-image result is delivered through OnOpenImageResult, not
-                        // OnOpenNearestImageResult, so clients overriding only the latter never
-                        // see it.
-                        case "hst_openNearestImageResult": client.OnOpenImageResult(Parser.xml2String(argList[0]), Parser.xml2Bool(argList[1]), Parser.xml2String(argList[2])); break;
+                        case "hst_openNearestImageResult": client.OnOpenNearestImageResult(Parser.xml2String(argList[0]), Parser.xml2Bool(argList[1]), Parser.xml2String(argList[2])); break;
                         case "hst_imageChanged": client.OnImageChanged(Parser.xml2Uint(argList[0])); break;
                         case "hst_imagePreviewCompleted": client.OnImagePreviewCompleted(Parser.xml2Uint(argList[0])); break;
                         case "hst_imageSegmentLoaded": client.OnImageSegmentLoaded(Parser.xml2Uint(argList[0])); break;

@@ -277,6 +277,66 @@ namespace GlobeSpotterAPI {
     }
 
     /// <summary>
+    /// Reads back a height entity as API.AddHeightEntity sent it.
+    /// </summary>
+    public class HeightEntityData : EntityData {
+
+        public double height { get; private set; }
+        public Point3D point { get; private set; }
+
+        internal HeightEntityData(XmlNode data) {
+            height = LineMeasurementData.parseProperty(data, "height");
+            point = new Point3D(Parser.xml2Table(data.SelectSingleNode("descendant::property[@id=\"point\"]")));
+        }
+    }
+
+    /// <summary>
+    /// Reads back an area entity as API.AddAreaEntity sent it.
+    /// </summary>
+    public class AreaEntityData : EntityData {
+
+        public double height { get; private set; }
+        public Point2D point1 { get; private set; }
+        public Point2D point2 { get; private set; }
+        public double z { get; private set; }
+
+        internal AreaEntityData(XmlNode data) {
+            height = LineMeasurementData.parseProperty(data, "height");
+            point1 = new Point2D(Parser.xml2Table(data.SelectSingleNode("descendant::property[@id=\"point1\"]")));
+            point2 = new Point2D(Parser.xml2Table(data.SelectSingleNode("descendant::property[@id=\"point2\"]")));
+            z = LineMeasurementData.parseProperty(data, "z");
+        }
+    }
+
+    /// <summary>
+    /// Reads back a volume entity as API.AddVolumeEntity sent it: its points are numbered 0, 1,
+    /// 2 ... and read until the first missing index.
+    /// </summary>
+    public class VolumeEntityData : EntityData {
+
+        public double height { get; private set; }
+        public List<Point2D> points { get; private set; }
+        public double z { get; private set; }
+
+        internal VolumeEntityData(XmlNode data) {
+            height = LineMeasurementData.parseProperty(data, "height");
+            points = new List<Point2D>();
+            var pointsNode = data.SelectSingleNode("descendant::property[@id=\"points\"]");
+            if (pointsNode != null) {
+                int i = 0;
+                XmlNode node;
+                do {
+                    node = pointsNode.SelectSingleNode(string.Format("descendant::property[@id=\"{0}\"]", i++));
+                    if (node != null) {
+                        points.Add(new Point2D(Parser.xml2Table(node)));
+                    }
+                } while (node != null);
+            }
+            z = LineMeasurementData.parseProperty(data, "z");
+        }
+    }
+
+    /// <summary>
     /// Picks the entity data class from the text of the type property.
     /// </summary>
     internal static class EntityDataFactory {

@@ -25,10 +25,10 @@ namespace GlobeSpotterAPI
 
         public static Bitmap xml2Bitmap(XmlNode arg)
         {
-            // A null-typed node yields null rather than an empty image.
+            // A missing or null-typed node yields null rather than an empty image.
             Bitmap result = null;
 
-            string base64 = xml2String(arg);
+            string base64 = arg == null ? null : xml2String(arg);
 
             if (base64 != null)
             {

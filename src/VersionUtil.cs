@@ -63,10 +63,8 @@ namespace GlobeSpotterAPI
         }
         public static string VersionToString(uint[] version)
         {
-            var result = new StringBuilder();
-            // Every component, including the last, is followed by a '.', so {11, 2} gives "11.2.".
-            result = version.Aggregate(result, (current, vnp) => current.Append(vnp.ToString(CultureInfo.InvariantCulture)).Append('.'));
-            return result.ToString();
+            // Components are joined by '.', so {11, 2} gives "11.2".
+            return string.Join(".", version.Select(vnp => vnp.ToString(CultureInfo.InvariantCulture)));
         }
     }
 }
