@@ -45,6 +45,29 @@ namespace GlobeSpotterAPI.Tests
             return string.Join("\n", flash.Requests.Skip(from));
         }
 
+        public static string Num(double value)
+        {
+            return "<number>" + Client.Show(value) + "</number>";
+        }
+
+        public static string Prop(string id, string value)
+        {
+            return "<property id=\"" + id + "\">" + value + "</property>";
+        }
+
+        /// <summary>
+        /// An &lt;object&gt; of the given ids and values, in turn.
+        /// </summary>
+        public static string Obj(params string[] idsAndValues)
+        {
+            var sb = new System.Text.StringBuilder("<object>");
+            for (int i = 0; i < idsAndValues.Length; i += 2)
+            {
+                sb.Append(Prop(idsAndValues[i], idsAndValues[i + 1]));
+            }
+            return sb.Append("</object>").ToString();
+        }
+
         public static string Invoke(string name, string arguments)
         {
             return "<invoke name=\"" + name + "\" returntype=\"xml\"><arguments>" + arguments + "</arguments></invoke>";

@@ -14,24 +14,9 @@ namespace GlobeSpotterAPI.Tests
     {
         private const string RED = "<number>4294901760</number>";
 
-        private static string Num(double value)
-        {
-            return "<number>" + Client.Show(value) + "</number>";
-        }
-
-        private static string Obj(params string[] properties)
-        {
-            var sb = new System.Text.StringBuilder("<object>");
-            for (int i = 0; i < properties.Length; i += 2)
-            {
-                sb.Append("<property id=\"" + properties[i] + "\">" + properties[i + 1] + "</property>");
-            }
-            return sb.Append("</object>").ToString();
-        }
-
         private static string Arr(params string[] values)
         {
-            return "<array>" + string.Concat(values.Select((v, i) => "<property id=\"" + i + "\">" + v + "</property>")) + "</array>";
+            return "<array>" + string.Concat(values.Select((v, i) => Host.Prop(i.ToString(), v))) + "</array>";
         }
 
         [Fact]
@@ -206,9 +191,9 @@ namespace GlobeSpotterAPI.Tests
                 Host.Invoke("closeViewer", "<number>1</number>")), host.Sent(sent));
 
             host.flash.Answers["getImageID 1"] = "<string>5D4KX3ZP</string>";
-            host.flash.Answers["getViewerIDs"] = Arr(Num(1), Num(2));
-            host.flash.Answers["getViewerCount"] = Num(2);
-            host.flash.Answers["setMaxViewers 5"] = Num(4);
+            host.flash.Answers["getViewerIDs"] = Arr(Host.Num(1), Host.Num(2));
+            host.flash.Answers["getViewerCount"] = Host.Num(2);
+            host.flash.Answers["setMaxViewers 5"] = Host.Num(4);
             host.flash.Answers["getViewerBorderColor 1"] = RED;
             api.SetActiveViewer(2);
             api.SetActiveViewerReplaceMode(true);
@@ -272,7 +257,7 @@ namespace GlobeSpotterAPI.Tests
                 Host.Invoke("showViewerPrintDialog", "<number>1</number>"),
                 Host.Invoke("showViewerLocationOnMap", "<number>1</number>")), host.Sent(sent));
 
-            host.flash.Answers["getFocusPoint"] = Obj("x", Num(1), "y", Num(2), "z", Num(3.5));
+            host.flash.Answers["getFocusPoint"] = Host.Obj("x", Host.Num(1), "y", Host.Num(2), "z", Host.Num(3.5));
             Assert.Equal("(1 2 3.5)", Client.Show(api.GetFocusPoint()));
         }
 
@@ -360,7 +345,7 @@ namespace GlobeSpotterAPI.Tests
 
         private static string Point2D(double x, double y)
         {
-            return "<object id=\"Point2D\"><property id=\"x\">" + Num(x) + "</property><property id=\"y\">" + Num(y) + "</property></object>";
+            return "<object id=\"Point2D\"><property id=\"x\">" + Host.Num(x) + "</property><property id=\"y\">" + Host.Num(y) + "</property></object>";
         }
 
         [Fact]
@@ -390,7 +375,7 @@ namespace GlobeSpotterAPI.Tests
             Assert.Equal(area, api.GetFocusEntity());
 
             host.flash.Answers["getEntityName 1"] = "<string>Tower</string>";
-            host.flash.Answers["getEntityData 1"] = Obj("type", "<string>heightEntityType</string>", "height", Num(2.5), "point", POINT3D);
+            host.flash.Answers["getEntityData 1"] = Host.Obj("type", "<string>heightEntityType</string>", "height", Host.Num(2.5), "point", POINT3D);
             Assert.Equal("Tower", api.GetEntityName(height));
             var data = Assert.IsType<HeightEntityData>(api.GetEntityData(height));
             Assert.Equal(2.5, data.height);
@@ -439,7 +424,7 @@ namespace GlobeSpotterAPI.Tests
             Assert.Equal("ft", api.getLengthUnitLabel());
 
             host.flash.Answers["getMeasurementIDs"] = Arr("<string>1</string>");
-            host.flash.Answers["getMeasurementPointIDs 1"] = Arr(Num(2));
+            host.flash.Answers["getMeasurementPointIDs 1"] = Arr(Host.Num(2));
             host.flash.Answers["removeMeasurementPoint 1 2"] = "<true/>";
             host.flash.Answers["getMeasurementPointData 1 2"] = POINT_MEASUREMENT;
             Assert.Equal(new[] { "1" }, api.GetMeasurementIDs());
@@ -487,15 +472,15 @@ namespace GlobeSpotterAPI.Tests
             Assert.Equal(45, api.GetMapRotation());
             Assert.True(api.GetMapRotationEnabled());
 
-            host.flash.Answers["getMapCenter"] = Obj("x", Num(1.5), "y", Num(2));
-            host.flash.Answers["getMapExtent"] = Obj("xmin", Num(0), "ymin", Num(1), "xmax", Num(2), "ymax", Num(3));
+            host.flash.Answers["getMapCenter"] = Host.Obj("x", Host.Num(1.5), "y", Host.Num(2));
+            host.flash.Answers["getMapExtent"] = Host.Obj("xmin", Host.Num(0), "ymin", Host.Num(1), "xmax", Host.Num(2), "ymax", Host.Num(3));
             Assert.Equal("(1.5 2)", Client.Show(api.GetMapCenter()));
             Assert.Equal("(0 1 2 3)", Client.Show(api.GetMapExtent()));
         }
 
         private static string Shot(int width, int height, string data)
         {
-            return Obj("width", Num(width), "height", Num(height), "data", "<string>" + data + "</string>");
+            return Host.Obj("width", Host.Num(width), "height", Host.Num(height), "data", "<string>" + data + "</string>");
         }
 
         [Fact]
@@ -520,8 +505,8 @@ namespace GlobeSpotterAPI.Tests
         public void Queries()
         {
             var host = new Host();
-            host.flash.Answers["getPermissions"] = Obj("measurePoint", "<true/>", "addLayerWFS", "<false/>");
-            host.flash.Answers["getRecordingLocation 1"] = Obj("id", "<string>5D4KX3ZP</string>", "x", Num(94000.5), "usedInMeasurements", "<true/>");
+            host.flash.Answers["getPermissions"] = Host.Obj("measurePoint", "<true/>", "addLayerWFS", "<false/>");
+            host.flash.Answers["getRecordingLocation 1"] = Host.Obj("id", "<string>5D4KX3ZP</string>", "x", Host.Num(94000.5), "usedInMeasurements", "<true/>");
             host.flash.Answers["getSupportedLanguageLocales"] = "<array><property id=\"0\"><string>en</string></property><property id=\"1\"><string>nl</string></property></array>";
             host.flash.Answers["getSupportedAddressDatabases"] = Arr("<string>Nederland</string>");
 

@@ -104,47 +104,37 @@ namespace GlobeSpotterAPI.Tests
             return document;
         }
 
-        private static string P(string id, string value)
-        {
-            return "<property id=\"" + id + "\">" + value + "</property>";
-        }
-
-        private static string N(double value)
-        {
-            return "<number>" + Client.Show(value) + "</number>";
-        }
-
         private static string XY(double x, double y)
         {
-            return "<object>" + P("x", N(x)) + P("y", N(y)) + "</object>";
+            return Host.Obj("x", Host.Num(x), "y", Host.Num(y));
         }
 
         private static string XYZ(double x, double y, double z)
         {
-            return "<object>" + P("x", N(x)) + P("y", N(y)) + P("z", N(z)) + "</object>";
+            return Host.Obj("x", Host.Num(x), "y", Host.Num(y), "z", Host.Num(z));
         }
 
         private static string Measures(double distance)
         {
-            return P("totalDistance", N(distance)) + P("totalDistanceStdDev", N(0.1)) + P("zDelta", N(0)) + P("distances", "<array>" + P("0", N(distance)) + "</array>") + P("angles", "<array/>");
+            return Host.Prop("totalDistance", Host.Num(distance)) + Host.Prop("totalDistanceStdDev", Host.Num(0.1)) + Host.Prop("zDelta", Host.Num(0)) + Host.Prop("distances", "<array>" + Host.Prop("0", Host.Num(distance)) + "</array>") + Host.Prop("angles", "<array/>");
         }
 
         [Fact]
         public void EntityDataFactory_ReadsEachEntityType()
         {
-            var area = Assert.IsType<AreaEntityData>(EntityDataFactory.CreateEntityData(Entity("areaEntityType", P("height", N(3)) + P("point1", XY(0, 0)) + P("point2", XY(1.5, 2)) + P("z", N(10)))));
+            var area = Assert.IsType<AreaEntityData>(EntityDataFactory.CreateEntityData(Entity("areaEntityType", Host.Prop("height", Host.Num(3)) + Host.Prop("point1", XY(0, 0)) + Host.Prop("point2", XY(1.5, 2)) + Host.Prop("z", Host.Num(10)))));
             Assert.Equal("3 (0 0) (1.5 2) 10", Client.Show(new object[] { area.height, area.point1, area.point2, area.z }).Trim('[', ']'));
 
-            var volume = Assert.IsType<VolumeEntityData>(EntityDataFactory.CreateEntityData(Entity("volumeEntityType", P("height", N(4)) + P("points", "<array>" + P("0", XY(0, 0)) + P("1", XY(1, 0)) + P("2", XY(1, 1)) + "</array>") + P("z", N(10)))));
+            var volume = Assert.IsType<VolumeEntityData>(EntityDataFactory.CreateEntityData(Entity("volumeEntityType", Host.Prop("height", Host.Num(4)) + Host.Prop("points", "<array>" + Host.Prop("0", XY(0, 0)) + Host.Prop("1", XY(1, 0)) + Host.Prop("2", XY(1, 1)) + "</array>") + Host.Prop("z", Host.Num(10)))));
             Assert.Equal("4 [(0 0) (1 0) (1 1)] 10", Client.Show(new object[] { volume.height, volume.points, volume.z }).Trim('[', ']'));
 
-            var surface = Assert.IsType<SurfaceMeasurementData>(EntityDataFactory.CreateEntityData(Entity("surfaceMeasurement", P("area", N(12)) + P("areaStdDev", N(0.5)) + Measures(14))));
+            var surface = Assert.IsType<SurfaceMeasurementData>(EntityDataFactory.CreateEntityData(Entity("surfaceMeasurement", Host.Prop("area", Host.Num(12)) + Host.Prop("areaStdDev", Host.Num(0.5)) + Measures(14))));
             Assert.Equal(new[] { 12, 0.5, 14 }, new[] { surface.area, surface.areaStdDev, surface.totalDistance });
             Assert.Equal(new[] { 14d }, surface.distances);
             Assert.Empty(surface.angles);
             Assert.Empty(surface.slopes);
 
-            Assert.IsType<PointMeasurementData>(EntityDataFactory.CreateEntityData(Entity("pointMeasurement", P("validEstimate", "<true/>") + P("reliableEstimate", "<true/>"))));
+            Assert.IsType<PointMeasurementData>(EntityDataFactory.CreateEntityData(Entity("pointMeasurement", Host.Prop("validEstimate", "<true/>") + Host.Prop("reliableEstimate", "<true/>"))));
             Assert.IsType<UnknownEntityData>(EntityDataFactory.CreateEntityData(Entity("otherType", "")));
             Assert.Null(EntityDataFactory.CreateEntityData(Entity(null, "")));
         }
@@ -152,13 +142,13 @@ namespace GlobeSpotterAPI.Tests
         [Fact]
         public void LineMeasurement_PairsEachPositionWithItsOwnPoint()
         {
-            string observation = "<object>" + P("imageID", "<string>5D4KX3ZP</string>") + P("origin", XYZ(0, 0, 2)) + P("direction", XYZ(0.6, 0.8, 0)) + "</object>";
-            string first = "<object>" + P("validEstimate", "<true/>") + P("reliableEstimate", "<false/>") + P("pos", XYZ(1, 2, 3)) + P("std", XYZ(0.1, 0.2, 0.3)) + P("observationArray", "<array>" + P("0", observation) + "</array>") + "</object>";
-            string second = "<object>" + P("validEstimate", "<false/>") + P("reliableEstimate", "<true/>") + P("pos", XYZ(4, 6, 3)) + P("std", "") + "</object>";
+            string observation = "<object>" + Host.Prop("imageID", "<string>5D4KX3ZP</string>") + Host.Prop("origin", XYZ(0, 0, 2)) + Host.Prop("direction", XYZ(0.6, 0.8, 0)) + "</object>";
+            string first = "<object>" + Host.Prop("validEstimate", "<true/>") + Host.Prop("reliableEstimate", "<false/>") + Host.Prop("pos", XYZ(1, 2, 3)) + Host.Prop("std", XYZ(0.1, 0.2, 0.3)) + Host.Prop("observationArray", "<array>" + Host.Prop("0", observation) + "</array>") + "</object>";
+            string second = "<object>" + Host.Prop("validEstimate", "<false/>") + Host.Prop("reliableEstimate", "<true/>") + Host.Prop("pos", XYZ(4, 6, 3)) + Host.Prop("std", "") + "</object>";
 
             // The line stands in a numbered list: its own property 1 holds positions too, but is no point.
             var document = new XmlDocument();
-            document.LoadXml("<array>" + P("1", Entity("lineMeasurement", P("pointArray", "<array>" + P("0", first) + P("1", second) + "</array>") + Measures(5)).OuterXml) + "</array>");
+            document.LoadXml("<array>" + Host.Prop("1", Entity("lineMeasurement", Host.Prop("pointArray", "<array>" + Host.Prop("0", first) + Host.Prop("1", second) + "</array>") + Measures(5)).OuterXml) + "</array>");
             var line = Assert.IsType<LineMeasurementData>(EntityDataFactory.CreateEntityData(document));
 
             Assert.Equal(2, line.measurementPoints.Count);
