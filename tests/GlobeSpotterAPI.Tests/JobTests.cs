@@ -382,7 +382,7 @@ namespace GlobeSpotterAPI.Tests
             Assert.Equal("(1 2 3)", Client.Show(data.point));
         }
 
-        internal const string POINT_MEASUREMENT = "<object><property id=\"type\"><string>pointMeasurement</string></property>"
+        private const string POINT_MEASUREMENT = "<object><property id=\"type\"><string>pointMeasurement</string></property>"
             + "<property id=\"validEstimate\"><true/></property><property id=\"reliableEstimate\"><false/></property>"
             + "<property id=\"pos\"><object><property id=\"x\"><number>94000.5</number></property><property id=\"y\"><number>463000</number></property><property id=\"z\"><number>2</number></property></object></property>"
             + "<property id=\"std\"><object><property id=\"x\"><number>0.01</number></property><property id=\"y\"><number>0.02</number></property><property id=\"z\"><number>0.03</number></property></object></property>"
@@ -427,11 +427,16 @@ namespace GlobeSpotterAPI.Tests
             host.flash.Answers["getMeasurementPointIDs 1"] = Arr(Host.Num(2));
             host.flash.Answers["removeMeasurementPoint 1 2"] = "<true/>";
             host.flash.Answers["getMeasurementPointData 1 2"] = POINT_MEASUREMENT;
+            host.flash.Answers["getEntityData 1"] = POINT_MEASUREMENT;
+            host.flash.Answers["getMeasurementPointObservationData 1 2 5D4KX3ZP"] = POINT_MEASUREMENT;
             Assert.Equal(new[] { "1" }, api.GetMeasurementIDs());
             Assert.Equal(new[] { 2 }, api.GetMeasurementPointIDs(entity));
             Assert.True(api.RemoveMeasurementPoint(entity, point));
 
-            var measured = api.GetMeasurementPointData(entity, point).measurementPoint;
+            Assert.Equal("5D4KX3ZP", api.GetMeasurementPointObservationData(entity, point, "5D4KX3ZP").measurementObservation.imageId);
+            Assert.Equal(94000.5, api.GetMeasurementPointData(entity, point).measurementPoint.x);
+
+            var measured = Assert.IsType<PointMeasurementData>(api.GetEntityData(entity)).measurementPoint;
             Assert.Equal(new[] { 94000.5, 463000, 2, 0.01, 0.02, 0.03 }, new[] { measured.x, measured.y, measured.z, measured.xStd, measured.yStd, measured.zStd });
             Assert.True(measured.validEstimate);
             Assert.False(measured.reliableEstimate);
