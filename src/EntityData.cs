@@ -33,9 +33,9 @@ namespace GlobeSpotterAPI {
             }
 
             // The observation is built only when an origin exists; otherwise
-            // measurementObservation stays null.
+            // measurementObservation stays null. Without an image id it has no direction.
             if (_origin != null) {
-                _direction.updatePointObservation(_origin);
+                _direction?.updatePointObservation(_origin);
                 measurementObservation = new MeasurementObservation(_origin, _direction, _imageId);
             }
         }

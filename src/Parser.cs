@@ -36,10 +36,8 @@ namespace GlobeSpotterAPI
                 // the IOException used elsewhere.
                 byte[] bytes = Convert.FromBase64String(base64);
 
-                using (MemoryStream memoryStream = new MemoryStream(bytes))
-                {
-                    result = new Bitmap(memoryStream);
-                }
+                // The stream stays open, as the bitmap reads from it for as long as it is used.
+                result = new Bitmap(new MemoryStream(bytes));
             }
 
             return result;
@@ -165,8 +163,8 @@ namespace GlobeSpotterAPI
 
         public static string[] xml2Array(XmlNode arg, bool isReturnValue)
         {
-            // A null node gives an empty array, never null.
-            if (arg.Name.Equals(TN.NULL))
+            // A null node, or an answer of null, gives an empty array, never null.
+            if (TypeNameCheck(TN.NULL, arg))
             {
                 return new string[0];
             }
@@ -261,26 +259,26 @@ namespace GlobeSpotterAPI
         {
             Dictionary<String, String>[] result = null;
 
-            if (arg.Name.Equals(TN.NULL))
+            if (TypeNameCheck(TN.NULL, arg))
             {
                 result = new Dictionary<string, string>[0];
             }
             else
             {
-                // Accepts either a wrapper holding a list or the list node itself; a node with no
-                // children throws NullReferenceException here.
-                if (!arg.FirstChild.Name.Equals(TN.LST) &&
-                    !arg.Name.Equals(TN.LST))
+                // Accepts either a wrapper holding a list or the list node itself; any other node
+                // with no children throws NullReferenceException here.
+                if (!arg.Name.Equals(TN.LST) &&
+                    !arg.FirstChild.Name.Equals(TN.LST))
                     throw CreateException("'array' or 'null'", arg);
 
                 XmlNodeList entries = null;
 
-                // Prefers a nested list with entries, then falls back to this node's own children.
+                // Prefers a nested list with entries, then falls back to the list's own children.
                 if (arg[TN.LST] != null && arg[TN.LST].HasChildNodes)
                 {
                     entries = arg[TN.LST].ChildNodes;
                 }
-                else if (arg.HasChildNodes)
+                else if (arg.Name.Equals(TN.LST) && arg.HasChildNodes)
                 {
                     entries = arg.ChildNodes;
                 }

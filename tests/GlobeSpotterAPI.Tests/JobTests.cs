@@ -445,6 +445,12 @@ namespace GlobeSpotterAPI.Tests
             Assert.Equal(new[] { 93990, 462990, 2.5 }, new[] { observation.origin.x, observation.origin.y, observation.origin.z });
             Assert.Equal(new[] { 0.6, 0.8, 0 }, new[] { observation.direction.x, observation.direction.y, observation.direction.z });
             Assert.Same(observation.direction, observation.origin.direction);
+
+            // An observation with an origin but no image id has no direction.
+            host.flash.Answers["getMeasurementPointObservationData 1 2 5D4KX3ZQ"] = Host.Obj("imageID", "<string></string>", "origin", POINT3D);
+            var unseen = api.GetMeasurementPointObservationData(entity, point, "5D4KX3ZQ").measurementObservation;
+            Assert.Equal(new[] { 1d, 2, 3 }, new[] { unseen.origin.x, unseen.origin.y, unseen.origin.z });
+            Assert.Null(unseen.direction);
         }
 
         [Fact]
@@ -526,6 +532,8 @@ namespace GlobeSpotterAPI.Tests
             Assert.True(location.UsedInMeasurements);
             Assert.Equal(new[] { "en", "nl" }, host.api.GetSupportedLanguageLocales());
             Assert.Equal(new[] { "Nederland" }, host.api.GetSupportedAddressDatabases());
+            host.flash.Answers["getSupportedAddressDatabases"] = "<null/>";
+            Assert.Empty(host.api.GetSupportedAddressDatabases());
         }
     }
 }

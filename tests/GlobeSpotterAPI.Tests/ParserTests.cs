@@ -59,6 +59,8 @@ namespace GlobeSpotterAPI.Tests
         [InlineData("table", "<object><property id=\"k\"><string>v</string></property><property id=\"b\"><true/></property></object>", "k=v b=true")]
         [InlineData("table", "<null/>", "")]
         [InlineData("tableArray", "<array><property id=\"1\"><object><property id=\"k\"><string>v</string></property></object></property></array>", "[null k=v]")]
+        [InlineData("tableArray", "<array></array>", "[]")]
+        [InlineData("tableArray", "<null/>", "[]")]
         [InlineData("bitmap", "<null/>", "null")]
         public void Converters_ReadTheirTypeFromAnAnswerAndFromAnEvent(string converter, string xml, string expected)
         {
