@@ -362,8 +362,7 @@ namespace GlobeSpotterAPI
             // is returned.
             if (style is Color)
             {
-                uint temp = Color2Uint((Color)style);
-                colorOrSld = temp.ToString(CultureInfo.InvariantCulture);
+                colorOrSld = Color2Uint((Color)style).ToString(CultureInfo.InvariantCulture);
                 tryID = fAddWFSLayer_9args_color.Call(_aapi.flash, name, url, typeName, wfsVersion, colorOrSld, XMLUtil.bool2STR(showInViewer), XMLUtil.bool2STR(showInMap), minZoomLevel.ToString(CultureInfo.InvariantCulture), XMLUtil.bool2STR(useProxy));
             }
             else if (style is string)
@@ -447,8 +446,7 @@ namespace GlobeSpotterAPI
         public Point3D GetFocusPoint()
         {
             _aapi.Check(true, new string[0]);
-            Point3D point = new Point3D(fGetFocusPoint.Call(_aapi.flash));
-            return point;
+            return new Point3D(fGetFocusPoint.Call(_aapi.flash));
         }
 
         public void SetFocusPoint(Point3D point)
@@ -1170,8 +1168,7 @@ namespace GlobeSpotterAPI
         /// </summary>
         public Color getRecordingLocationColorFromDate(string date)
         {
-            uint uColor = fGetRecordingLocationColorFromDate.Call(_aapi.flash, date);
-            return Uint2Color(uColor);
+            return Uint2Color(fGetRecordingLocationColorFromDate.Call(_aapi.flash, date));
         }
 
         public uint GetWindowingMode()
