@@ -355,7 +355,7 @@ namespace GlobeSpotterAPI
         public uint AddWFSLayer(string name, string url, string typeName, string wfsVersion, object style, bool showInViewer, bool showInMap, int minZoomLevel, bool useProxy)
         {
             _aapi.Check(true, new string[] { "name", "url", "typeName", "wfsVersion" }, name, url, typeName, wfsVersion, useProxy);
-            uint tryID = 0;
+            uint layerID = 0;
             string colorOrSld;
             // A null style, or any type other than Color or string, matches neither branch.
             // colorOrSld then stays null and the method throws ArgumentException before anything
@@ -363,14 +363,14 @@ namespace GlobeSpotterAPI
             if (style is Color)
             {
                 colorOrSld = Color2Uint((Color)style).ToString(CultureInfo.InvariantCulture);
-                tryID = fAddWFSLayer_9args_color.Call(_aapi.flash, name, url, typeName, wfsVersion, colorOrSld, XMLUtil.bool2STR(showInViewer), XMLUtil.bool2STR(showInMap), minZoomLevel.ToString(CultureInfo.InvariantCulture), XMLUtil.bool2STR(useProxy));
+                layerID = fAddWFSLayer_9args_color.Call(_aapi.flash, name, url, typeName, wfsVersion, colorOrSld, XMLUtil.bool2STR(showInViewer), XMLUtil.bool2STR(showInMap), minZoomLevel.ToString(CultureInfo.InvariantCulture), XMLUtil.bool2STR(useProxy));
             }
             else if (style is string)
             {
                 // An empty string still counts as a string here. It is sent as the SLD and does
                 // not trigger the exception below, because only null is tested.
                 colorOrSld = (string)style;
-                tryID = fAddWFSLayer_9args_sld.Call(_aapi.flash, name, url, typeName, wfsVersion, colorOrSld, XMLUtil.bool2STR(showInViewer), XMLUtil.bool2STR(showInMap), minZoomLevel.ToString(CultureInfo.InvariantCulture), XMLUtil.bool2STR(useProxy));
+                layerID = fAddWFSLayer_9args_sld.Call(_aapi.flash, name, url, typeName, wfsVersion, colorOrSld, XMLUtil.bool2STR(showInViewer), XMLUtil.bool2STR(showInMap), minZoomLevel.ToString(CultureInfo.InvariantCulture), XMLUtil.bool2STR(useProxy));
             }
             else
             {
@@ -382,9 +382,9 @@ namespace GlobeSpotterAPI
             {
                 throw new ArgumentException("Invalid style object type. Must be Color or string");
             }
-            // tryID keeps its initial 0 only on the exception path, so a returned value always
+            // layerID keeps its initial 0 only on the exception path, so a returned value always
             // comes from the component.
-            return tryID;
+            return layerID;
         }
 
         public uint AddWFSLayer(string name, string url, string typeName, string wfsVersion)
