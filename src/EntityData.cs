@@ -145,8 +145,7 @@ namespace GlobeSpotterAPI {
                     xpathExpression = string.Format("descendant::property[@id=\"{0}\"]", i++);
                     node = propertyListNode.SelectSingleNode(xpathExpression);
                     if (node != null) {
-                        var distance = Parser.xml2Double(node);
-                        list.Add(distance);
+                        list.Add(Parser.xml2Double(node));
                     }
                 } while (node != null);
             }
