@@ -2390,7 +2390,7 @@ namespace GlobeSpotterAPI
         private static readonly FlashFunction<string[]> fGetMeasurementPointObservationImageIDs = new FlashFunction<string[]>("getMeasurementPointObservationImageIDs", Parser.xml2Array, TN.NUM, TN.NUM);
         private static readonly FlashFunction<string[]> fGetSupportedAddressDatabases = new FlashFunction<string[]>("getSupportedAddressDatabases", Parser.xml2Array);
         private static readonly FlashFunction<PointMeasurementData> fGetMeasurementPointData = new FlashFunction<PointMeasurementData>("getMeasurementPointData", EntityDataFactory.CreateEntityPointData, TN.NUM, TN.NUM);
-        private static readonly FlashFunction<ObservationMeasurementData> fGetMeasurementPointObservationData = new FlashFunction<ObservationMeasurementData>("getMeasurementPointObservationData", EntityDataFactory.CreateEntityObservationMeasurementArrayData, TN.NUM, TN.NUM, TN.STR);
+        private static readonly FlashFunction<ObservationMeasurementData> fGetMeasurementPointObservationData = new FlashFunction<ObservationMeasurementData>("getMeasurementPointObservationData", EntityDataFactory.CreateEntityObservationData, TN.NUM, TN.NUM, TN.STR);
         private static readonly FlashFunction<bool> fGetMeasurementSeriesModeEnabled = new FlashFunction<bool>("getMeasurementSeriesModeEnabled", Parser.xml2Bool);
         private static readonly FlashFunction<object> fSetMeasurementSeriesModeEnabled = new FlashFunction<object>("setMeasurementSeriesModeEnabled", Parser.VOID, TN.BOOL);
         private static readonly FlashFunction<object> fResetMeasurementSeries = new FlashFunction<object>("resetMeasurementSeries", Parser.VOID, TN.NUM);

@@ -343,7 +343,7 @@ namespace GlobeSpotterAPI {
             return new PointMeasurementData(data);
         }
 
-        public static ObservationMeasurementData CreateEntityObservationMeasurementArrayData(XmlNode data){
+        public static ObservationMeasurementData CreateEntityObservationData(XmlNode data){
             return new ObservationMeasurementData(data);
         }
 
