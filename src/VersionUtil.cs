@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using System.Linq;
-using System.Text;
 using System.IO;
 
 
@@ -64,7 +63,7 @@ namespace GlobeSpotterAPI
         public static string VersionToString(uint[] version)
         {
             // Components are joined by '.', so {11, 2} gives "11.2".
-            return string.Join(".", version.Select(vnp => vnp.ToString(CultureInfo.InvariantCulture)));
+            return string.Join(".", version.Select(component => component.ToString(CultureInfo.InvariantCulture)));
         }
     }
 }
