@@ -24,7 +24,7 @@ namespace GlobeSpotterAPI
         public virtual void OnViewClicked(uint viewerID, double[] mouseCoords) { }
         public virtual void OnMarkerClicked(uint viewerID, uint drawingID, double[] markerCoords) { }
         public virtual void OnEntityDataChanged(int entityID, EntityData data) { }
-        public virtual void OnEntityFocusChanged(int viewerID) { }
+        public virtual void OnEntityFocusChanged(int entityID) { }
         public virtual void OnFocusPointChanged(double x, double y, double z) { }
         public virtual void OnFeatureClicked(Dictionary<string, string> feature) { }
         public virtual void OnViewerAdded(uint viewerID) { }
