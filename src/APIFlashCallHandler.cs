@@ -31,9 +31,9 @@ namespace GlobeSpotterAPI {
                 // same for every client, all iterations agree.
                 foreach (IAPIClient client in _clients) {
                     switch (command) {
-                        case "hst_componentReady": RecieveOnComponentReady(client); break;
-                        case "hst_apiReady": RecieveIsAPIReady(client); break;
-                        case "hst_apiFailed": RecieveIsAPIFailed(client); break;
+                        case "hst_componentReady": ReceiveComponentReady(client); break;
+                        case "hst_apiReady": ReceiveAPIReady(client); break;
+                        case "hst_apiFailed": ReceiveAPIFailed(client); break;
                         case "hst_openImageFailed": client.OnOpenImageFailed(Parser.xml2String(argList[0])); break;
                         case "hst_openImageResult": client.OnOpenImageResult(Parser.xml2String(argList[0]), Parser.xml2Bool(argList[1]), Parser.xml2String(argList[2])); break;
                         case "hst_openNearestImageResult": client.OnOpenNearestImageResult(Parser.xml2String(argList[0]), Parser.xml2Bool(argList[1]), Parser.xml2String(argList[2])); break;
@@ -93,12 +93,12 @@ namespace GlobeSpotterAPI {
         /// Sets the flag on the API object before notifying the client, so the handler already sees
         /// the component as initialised.
         /// </summary>
-        private void RecieveOnComponentReady(IAPIClient client) {
+        private void ReceiveComponentReady(IAPIClient client) {
             _aapi.flashInit = true;
             client.OnComponentReady();
         }
 
-        private void RecieveIsAPIReady(IAPIClient client) {
+        private void ReceiveAPIReady(IAPIClient client) {
             _aapi.allInit = true;
             client.OnAPIReady();
         }
@@ -106,7 +106,7 @@ namespace GlobeSpotterAPI {
         /// <summary>
         /// A failure clears allInit, so an earlier ready signal no longer counts.
         /// </summary>
-        private void RecieveIsAPIFailed(IAPIClient client) {
+        private void ReceiveAPIFailed(IAPIClient client) {
             _aapi.allInit = false;
             client.OnAPIFailed();
         }
