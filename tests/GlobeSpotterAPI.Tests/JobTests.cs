@@ -8,7 +8,7 @@ using Xunit;
 namespace GlobeSpotterAPI.Tests
 {
     /// <summary>
-    /// One test for each job in JOBS.md, through API as a host application joins it.
+    /// One test for each job the library does for its host, through API as a host application joins it.
     /// </summary>
     public class JobTests
     {
